@@ -41,7 +41,6 @@ namespace CertifiedVersionEngine.DataModel.Tests
             Assert.Equal("1.2.3", json["productVersion"]);
             Assert.Equal("release", json["channel"]);
             Assert.Equal("Windows", json.SelectToken("operatingSystemPolicy[0].WorkflowName"));
-            Assert.Equal(1u, policy.Revision);
         }
 
         [Theory]

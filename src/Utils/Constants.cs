@@ -23,7 +23,7 @@ namespace CertifiedVersionEngine.DataModel.Utils
         public const string NoRulesErrorMessage = "Workflow 'Rules' cannot be null or empty";
         public const string WindowsMajorVersionNumberRangeErrorMessage = "'MajorVersionNumber' must be greater than or equal to 5";
         /// <summary>
-        /// These two values must stay equal to what PolicyFailAction returns from GetActionName and
+        /// The name and context key that PolicyFailAction returns from GetActionName and
         /// GetContextName.
         /// </summary>
         public const string PolicyFailActionName = "PolicyFail";

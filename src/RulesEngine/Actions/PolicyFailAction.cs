@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Threading.Tasks;
 using CertifiedVersionEngine.DataModel.Enums;
+using CertifiedVersionEngine.DataModel.Utils;
 using Newtonsoft.Json;
 using RulesEngine.Actions;
 using RulesEngine.Models;
@@ -22,20 +23,14 @@ namespace CertifiedVersionEngine.DataModel.RulesEngine.Actions
             _licenseType = licenseType;
         }
 
-        /// <summary>
-        /// The returned name must stay equal to Constants.PolicyFailActionName.
-        /// </summary>
         public static string GetActionName()
         {
-            return "PolicyFail";
+            return Constants.PolicyFailActionName;
         }
 
-        /// <summary>
-        /// The returned name must stay equal to Constants.PolicyFailActionContext.
-        /// </summary>
         public static string GetContextName()
         {
-            return "policyFailProcedures";
+            return Constants.PolicyFailActionContext;
         }
         
         public override ValueTask<object> Run(ActionContext context, RuleParameter[] ruleParameters)

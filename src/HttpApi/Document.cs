@@ -28,7 +28,7 @@ namespace CertifiedVersionEngine.DataModel.HttpApi
         public System.DateTime? ModifiedDate { get; set; }
         
         /// <summary>
-        /// Revision is nullable, so deserialized JSON that omits it leaves it null instead of 1.
+        /// Revision is nullable, so JSON may set it to null; JSON that omits it keeps revision 1.
         /// </summary>
         [JsonProperty(PropertyName = "revision")]
         [ExcludeFromCodeCoverage]
